@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace dspcbLibList
+{
+    public class LibraryNameReader
+    {
+        public static dspcb.Application LibraryApplication { get; private set; }
+
+        /// <summary>
+        /// Each call starts its own application instance and releases it before returning; names
+        /// come back joined by "/".
+        /// </summary>
+        public static string getlib(short libType)
+        {
+            string tmp;
+            string libraryNames = null;
+            LibraryApplication = (dspcb.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F5418E19-F82F-4F31-8465-E960D11A3958")));
+            tmp = LibraryApplication.GetFirstLibraryName(libType);
+            
+            for (; tmp != ""; tmp = LibraryApplication.GetNextLibraryName(libType))
+            {
+                // Searching from the second-to-last character skips a trailing backslash, so
+                // "C:\Libs\Parts\" yields "Parts\". A name with no backslash is kept whole.
+                libraryNames = libraryNames + "/" + tmp.Substring(tmp.LastIndexOf("\\", tmp.Length - 2) + 1);
+            }
+            Marshal.FinalReleaseComObject(LibraryApplication);
+            if (libraryNames == null)
+            {
+                return "";
+            }
+            // Drops the leading "/" added before the first name.
+            return libraryNames.Substring(1);
+            
+        }
+
+        public static string geterror()
+        {
+            LibraryApplication = (dspcb.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F5418E19-F82F-4F31-8465-E960D11A3958")));
+            string error = LibraryApplication.GetLastErrorString();
+            Marshal.FinalReleaseComObject(LibraryApplication);
+            return error;
+        }
+    }
+}
