@@ -25,13 +25,20 @@ namespace dspcbLibList
             httpWebRequest.PreAuthenticate = true;
             httpWebRequest.Credentials = credentialCache;
             WebResponse response = request.GetResponse();
-            Stream stream = response.GetResponseStream();
-            // Encoding.Default is the system ANSI code page, whatever charset the server declares.
-            StreamReader sr = new StreamReader(stream, Encoding.Default);
-            var responseText = sr.ReadToEnd();
-            stream.Close();
-            response.Close();
-            return responseText;
+            try
+            {
+                Stream stream = response.GetResponseStream();
+                // Decoded as UTF-8 (or as a byte order mark says), whatever charset the server declares.
+                StreamReader sr = new StreamReader(stream, Encoding.UTF8);
+                var responseText = sr.ReadToEnd();
+                stream.Close();
+                return responseText;
+            }
+            finally
+            {
+                // Closing the response also closes its stream, when reading it throws too.
+                response.Close();
+            }
         }
     }
 }

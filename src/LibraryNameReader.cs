@@ -16,15 +16,21 @@ namespace dspcbLibList
             string tmp;
             string libraryNames = null;
             LibraryApplication = (dspcb.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F5418E19-F82F-4F31-8465-E960D11A3958")));
-            tmp = LibraryApplication.GetFirstLibraryName(libType);
-            
-            for (; tmp != ""; tmp = LibraryApplication.GetNextLibraryName(libType))
+            try
             {
-                // Searching from the second-to-last character skips a trailing backslash, so
-                // "C:\Libs\Parts\" yields "Parts\". A name with no backslash is kept whole.
-                libraryNames = libraryNames + "/" + tmp.Substring(tmp.LastIndexOf("\\", tmp.Length - 2) + 1);
+                tmp = LibraryApplication.GetFirstLibraryName(libType);
+                
+                for (; tmp != ""; tmp = LibraryApplication.GetNextLibraryName(libType))
+                {
+                    // Searching from the second-to-last character skips a trailing backslash, so
+                    // "C:\Libs\Parts\" yields "Parts\". A name with no backslash is kept whole.
+                    libraryNames = libraryNames + "/" + tmp.Substring(tmp.LastIndexOf("\\", tmp.Length - 2) + 1);
+                }
             }
-            Marshal.FinalReleaseComObject(LibraryApplication);
+            finally
+            {
+                Marshal.FinalReleaseComObject(LibraryApplication);
+            }
             if (libraryNames == null)
             {
                 return "";
@@ -37,8 +43,15 @@ namespace dspcbLibList
         public static string geterror()
         {
             LibraryApplication = (dspcb.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F5418E19-F82F-4F31-8465-E960D11A3958")));
-            string error = LibraryApplication.GetLastErrorString();
-            Marshal.FinalReleaseComObject(LibraryApplication);
+            string error;
+            try
+            {
+                error = LibraryApplication.GetLastErrorString();
+            }
+            finally
+            {
+                Marshal.FinalReleaseComObject(LibraryApplication);
+            }
             return error;
         }
     }
