@@ -13,18 +13,18 @@ namespace dspcbLibList
         /// </summary>
         public static string getlib(short libType)
         {
-            string tmp;
+            string libraryPath;
             string libraryNames = null;
             LibraryApplication = (dspcb.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F5418E19-F82F-4F31-8465-E960D11A3958")));
             try
             {
-                tmp = LibraryApplication.GetFirstLibraryName(libType);
+                libraryPath = LibraryApplication.GetFirstLibraryName(libType);
                 
-                for (; tmp != ""; tmp = LibraryApplication.GetNextLibraryName(libType))
+                for (; libraryPath != ""; libraryPath = LibraryApplication.GetNextLibraryName(libType))
                 {
                     // Searching from the second-to-last character skips a trailing backslash, so
                     // "C:\Libs\Parts\" yields "Parts\". A name with no backslash is kept whole.
-                    libraryNames = libraryNames + "/" + tmp.Substring(tmp.LastIndexOf("\\", tmp.Length - 2) + 1);
+                    libraryNames = libraryNames + "/" + libraryPath.Substring(libraryPath.LastIndexOf("\\", libraryPath.Length - 2) + 1);
                 }
             }
             finally
